@@ -1,0 +1,29 @@
+using System;
+using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Ink;
+using System.Windows.Media.Animation;
+using System.Windows.Threading;
+
+namespace CfxSilverlightSamples
+{
+    public partial class RealTime : UserControl
+    {
+        public RealTime()
+        {
+            InitializeComponent();
+
+            DispatcherTimer timer1 = new DispatcherTimer();
+            // TimeSpan(long) counts 100 ns ticks, so 1000 ticks is 0.1 ms.
+            timer1.Interval = new TimeSpan(1000);
+            timer1.Tick += new EventHandler(timer1_Tick);
+            timer1.Start();
+        }
+
+        private void timer1_Tick(object sender, EventArgs e)
+        {
+            // Appending the current time gives each request a different URL.
+            chart1.Source = "/CfxSilverlightSamples_Web/RealTime.aspx?Now=" + DateTime.Now;
+        }
+    }
+}
