@@ -14,8 +14,8 @@ namespace CfxSilverlightSamples
             InitializeComponent();
 
             DispatcherTimer timer1 = new DispatcherTimer();
-            // TimeSpan(long) counts 100 ns ticks, so 1000 ticks is 0.1 ms.
-            timer1.Interval = new TimeSpan(1000);
+            // Reload the chart every second.
+            timer1.Interval = new TimeSpan(0, 0, 1);
             timer1.Tick += new EventHandler(timer1_Tick);
             timer1.Start();
         }
