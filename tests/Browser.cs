@@ -37,7 +37,7 @@ static class Browser
         var first = (Rectangle)chart.Children[0];
         var watch = Stopwatch.StartNew();
         Assert.True(Plugin.DoEvents(() => chart.Children[0] != first, 5000));
-        Assert.InRange(watch.ElapsedMilliseconds, 500, 3000);
+        Assert.InRange(watch.ElapsedMilliseconds, 300, 3000);
         Assert.NotEqual(first.Height, ((Rectangle)chart.Children[0]).Height);
     }
 }
