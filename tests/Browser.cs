@@ -1,5 +1,5 @@
 using System;
-using System.Diagnostics;
+using System.Collections.Generic;
 using System.Windows;
 using System.Windows.Browser;
 using System.Windows.Shapes;
@@ -33,11 +33,14 @@ static class Browser
 
     public static void AssertReloadsEverySecond(Chart chart)
     {
-        Assert.True(Plugin.DoEvents(() => chart.Children.Count == 40, 10000));
-        var first = (Rectangle)chart.Children[0];
-        var watch = Stopwatch.StartNew();
-        Assert.True(Plugin.DoEvents(() => chart.Children[0] != first, 5000));
-        Assert.InRange(watch.ElapsedMilliseconds, 300, 3000);
-        Assert.NotEqual(first.Height, ((Rectangle)chart.Children[0]).Height);
+        var loads = new List<UIElement>();
+        Plugin.DoEvents(() =>
+        {
+            if (chart.Children.Count > 0 && (loads.Count == 0 || loads[^1] != chart.Children[0]))
+                loads.Add(chart.Children[0]);
+            return false;
+        }, 3500);
+        Assert.InRange(loads.Count, 2, 5);
+        Assert.NotEqual(((Rectangle)loads[0]).Height, ((Rectangle)loads[^1]).Height);
     }
 }
