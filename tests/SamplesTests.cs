@@ -46,10 +46,16 @@ public class SamplesTests
     }
 
     [Fact]
-    public void RealTimeReloadsItsChartEverySecond()
+    public void RealTimeReloadsItsChartEverySecondUntilAnotherSampleIsShown()
     {
         Plugin.Click(Browser.Find<UIElement>(page, "realTimeChart"));
-        Browser.AssertReloadsEverySecond(Browser.Find<Chart>(page, "chart1"));
+        var chart = Browser.Find<Chart>(page, "chart1");
+        Browser.AssertReloadsEverySecond(chart);
+        Plugin.Click(Browser.Find<UIElement>(page, "simpleChart"));
+        Browser.Settle();
+        var shown = chart.Children[0];
+        Plugin.DoEvents(() => false, 1500);
+        Assert.Same(shown, chart.Children[0]);
     }
 
     [Fact]

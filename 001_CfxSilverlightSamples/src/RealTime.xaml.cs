@@ -14,10 +14,12 @@ namespace CfxSilverlightSamples
             InitializeComponent();
 
             DispatcherTimer timer1 = new DispatcherTimer();
-            // Reload the chart every second.
+            // Reload the chart every second while the sample is shown.
             timer1.Interval = new TimeSpan(0, 0, 1);
             timer1.Tick += new EventHandler(timer1_Tick);
             timer1.Start();
+            Loaded += delegate { timer1.Start(); };
+            Unloaded += delegate { timer1.Stop(); };
         }
 
         private void timer1_Tick(object sender, EventArgs e)

@@ -102,6 +102,17 @@ namespace System.Windows
 
         internal static string Read(Assembly assembly, string resource) => new StreamReader(assembly.GetManifestResourceStream(resource)).ReadToEnd();
 
-        internal static void StartTimer(TimeSpan interval, Action tick) => s_timers.Add(new Timer(_ => s_queue.Add(tick), null, interval, interval));
+        internal static Timer StartTimer(TimeSpan interval, Action tick)
+        {
+            var timer = new Timer(_ => s_queue.Add(tick), null, interval, interval);
+            s_timers.Add(timer);
+            return timer;
+        }
+
+        internal static void StopTimer(Timer timer)
+        {
+            s_timers.Remove(timer);
+            timer?.Dispose();
+        }
     }
 }

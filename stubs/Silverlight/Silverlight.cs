@@ -53,6 +53,7 @@ namespace System.Windows
         public Thickness Margin { get; set; }
         public object Tag { get; set; }
         public event EventHandler Loaded;
+        public event RoutedEventHandler Unloaded;
         internal virtual IEnumerable<FrameworkElement> Visuals => Enumerable.Empty<FrameworkElement>();
         public object FindName(string name) => Name == name ? this : Visuals.Select(v => v.FindName(name)).FirstOrDefault(f => f != null);
 
@@ -61,6 +62,12 @@ namespace System.Windows
             Loaded?.Invoke(this, new RoutedEventArgs());
             foreach (var visual in Visuals.ToList())
                 visual.OnLoaded();
+        }
+
+        internal void OnUnloaded()
+        {
+            Unloaded?.Invoke(this, new RoutedEventArgs());
+            Visuals.ToList().ForEach(visual => visual.OnUnloaded());
         }
     }
 
@@ -87,7 +94,14 @@ namespace System.Windows
 
 namespace System.Windows.Controls
 {
-    public class UIElementCollection : List<UIElement> { }
+    public class UIElementCollection : List<UIElement>
+    {
+        public new void Clear()
+        {
+            this.OfType<FrameworkElement>().ToList().ForEach(element => element.OnUnloaded());
+            base.Clear();
+        }
+    }
 
     public class Panel : FrameworkElement
     {
@@ -163,7 +177,15 @@ namespace System.Windows.Threading
     {
         public TimeSpan Interval { get; set; }
         public event EventHandler Tick;
-        public void Start() => Plugin.StartTimer(Interval, () => Tick?.Invoke(this, EventArgs.Empty));
+        System.Threading.Timer m_timer;
+
+        public void Start()
+        {
+            Stop();
+            m_timer = Plugin.StartTimer(Interval, () => Tick?.Invoke(this, EventArgs.Empty));
+        }
+
+        public void Stop() => Plugin.StopTimer(m_timer);
     }
 }
 

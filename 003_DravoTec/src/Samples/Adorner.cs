@@ -6,7 +6,9 @@ namespace Samples {
         public Adorner() {
             // The resource name must match the embedded markup's manifest name.
             Stream textStream = GetType().Assembly.GetManifestResourceStream("Samples.Adorner.xaml");
-            string xaml = new StreamReader (textStream).ReadToEnd();
+            string xaml;
+            using (StreamReader reader = new StreamReader (textStream))
+                xaml = reader.ReadToEnd();
             base.InitializeFromXaml(xaml);
         }
     }
