@@ -1,4 +1,4 @@
-// Stand-in for the browser: runs the 001 program, or the 003 page named on the command line, in
+// Stand-in for the browser: runs the samples program, or the 1.1 page named on the command line, in
 // the plug-in stand-in against the web site stand-in, prints the element tree and takes typed
 // commands: click NAME, click NAME N (child N of NAME), show, quit.
 using System;
