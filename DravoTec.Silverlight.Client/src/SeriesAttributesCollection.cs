@@ -52,7 +52,7 @@ namespace DravoTec.Silverlight.Client
 		/// </summary>
 		IEnumerator<SeriesAttributes> IEnumerable<SeriesAttributes>.GetEnumerator()
 		{
-						return m_list.GetEnumerator();
+			return m_list.GetEnumerator();
 		}
 
 		#endregion
